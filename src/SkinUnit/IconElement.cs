@@ -1,0 +1,126 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.CompilerServices;
+
+namespace Pastime.SkinUnit
+{
+    /// <summary>
+    /// 图标皮肤
+    /// </summary>
+    public class IconElement : ISkinElement
+    {
+
+        #region 属性
+
+        /// <summary>
+        /// 获得图标名称
+        /// </summary>
+        public string Name
+        {
+            // FormMain compares elements by this fixed string, so each element class returns its
+            // own.
+            get { return "IconElement"; }
+        }
+
+
+        /// <summary>
+        /// These are edges, not a size: FormMain repaints the area from Left, Top to Right, Bottom.
+        /// </summary>
+        private Position position;
+        /// <summary>
+        /// 获得图标界面元素位置
+        /// </summary>
+        public Position Position
+        {
+            get { return position; }
+            set { position = value; }
+        }
+
+
+
+        /// <summary>
+        /// This state is driven by the pointer and kept out of the element's serialized data.
+        /// </summary>
+        [NonSerialized]
+        private ElementStatus status = ElementStatus.Normal;
+        /// <summary>
+        /// 图标界面元素状态
+        /// </summary>
+        public ElementStatus Status
+        {
+            get { return status; }
+            set
+            {
+                // Raises the event only on a real change, so setting the same state again notifies
+                // nobody.
+                if (status != value)
+                {
+                    status = value;
+                    OnSkinElementStatusChanged(new SkinElementStatusChangedArges(status));
+                }
+            }
+        }
+        #endregion
+
+        #region 事件
+        private SkinElementStatusChangedHandler skinElementStatusChanged;
+        /// <summary>
+        /// 图标界面元素状态改变
+        /// </summary>
+        public event SkinElementStatusChangedHandler SkinElementStatusChanged
+        {
+            // Synchronized locks on the element while a handler is added or removed.
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                skinElementStatusChanged += value;
+            }
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                skinElementStatusChanged -= value;
+            }
+        }
+        #endregion
+
+        #region 方法
+
+        /// <summary>
+        /// 激发图标界面元素状态改变
+        /// </summary>
+        /// <param name="arg"></param>
+        protected void OnSkinElementStatusChanged(SkinElementStatusChangedArges arg)
+        {
+            if (skinElementStatusChanged != null)
+            {
+                skinElementStatusChanged(this, arg);
+            }
+        }
+
+        #endregion
+
+        #region 皮肤
+
+        private string iconImage = string.Empty;
+        /// <summary>
+        /// 图标文件
+        /// </summary>
+        public string IconImage
+        {
+            get { return iconImage; }
+            set { iconImage = value; }
+        }
+        #endregion
+
+        #region ISkinElement 成员
+
+        public void Paint(Graphics g)
+        {
+
+            // The status is not passed to DrawIcon, so the icon looks the same in every state.
+            SkinPainter.DrawIcon(g, position, iconImage);
+        }
+        #endregion
+    }
+}
