@@ -23,6 +23,8 @@ namespace Pastime.MainFormUnit
         public FormMain()
         {
             InitializeComponent();
+            // FormMain_Paint resizes the window to the skin; the whole form must repaint after it.
+            this.ResizeRedraw = true;
 
             System.Collections.Specialized.StringCollection skinDirList = Helper.GetDirectoriesOfSkins();
 
