@@ -29,7 +29,7 @@ namespace Pastime.MainFormUnit
             System.Collections.Specialized.StringCollection skinDirList = Helper.GetDirectoriesOfSkins();
 
             // The first skin folder listed is loaded at start; with none, a message is shown and
-            // Close is called.
+            // the form closes when it loads, since a form closed here is disposed before it is shown.
             if (skinDirList.Count > 0)
             {
 
@@ -39,7 +39,7 @@ namespace Pastime.MainFormUnit
             else
             {
                 MessageBox.Show("没有皮肤文件");
-                this.Close();
+                this.Load += delegate { this.Close(); };
 
             }
 
