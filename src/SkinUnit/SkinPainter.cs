@@ -89,8 +89,7 @@ namespace Pastime.SkinUnit
             }
         }
         /// <summary>
-        /// Draws the whole image stretched to the rectangle; the colour key is set up but not
-        /// passed to DrawImage, so the key colour is not removed here.
+        /// Draws the whole image stretched to the rectangle, with the key colour removed.
         /// </summary>
         public static void DrawIcon(Graphics g, Position pos, string iconPath)
         {
@@ -99,7 +98,7 @@ namespace Pastime.SkinUnit
             try
             {
                 Image img = Image.FromFile(skinRootDir + Path.DirectorySeparatorChar + iconPath);
-                g.DrawImage(img, new Rectangle(pos.Left, pos.Top, pos.Right - pos.Left, pos.Bottom - pos.Top));
+                g.DrawImage(img, new Rectangle(pos.Left, pos.Top, pos.Right - pos.Left, pos.Bottom - pos.Top), 0, 0, img.Width, img.Height, GraphicsUnit.Pixel, imgAttrib);
             }
             catch
             {
