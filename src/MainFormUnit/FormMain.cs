@@ -130,6 +130,10 @@ namespace Pastime.MainFormUnit
             {
 
             }
+            finally
+            {
+                imgAttr.Dispose();
+            }
         }
         private void FormMain_Click(object sender, EventArgs e)
         {

@@ -10,7 +10,7 @@ namespace Pastime.SkinUnit
     {
         /// <summary>
         /// Default key is magenta; the setter raises no event for it, so SkinPainter.TransparentKey
-        /// is only set once a different value is assigned.
+        /// is set by PlayerSkinFactory on load, or here once a different value is assigned.
         /// </summary>
         private string transparentColor = "#ff00ff";
         private MainWindowSkin mainWindow = new MainWindowSkin();

@@ -33,8 +33,10 @@ namespace Pastime.SkinUnit
                     if (tempSkin != null)
                     {
                         // Setting RootDir here also updates SkinPainter's shared root as a side
-                        // effect of loading.
+                        // effect of loading; the key colour is set too, since the TransparentColor
+                        // setter raises nothing for the default magenta.
                         tempSkin.RootDir = directoryOfSkinFiles;
+                        SkinPainter.TransparentKey = Helper.GetColorFormColorString(tempSkin.TransparentColor);
                     }
                 }
                 catch

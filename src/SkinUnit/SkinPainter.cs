@@ -50,14 +50,14 @@ namespace Pastime.SkinUnit
             ImageAttributes imgAttrib = new ImageAttributes();
             // Using the same low and high value makes exactly one colour transparent.
             imgAttrib.SetColorKey(transparentKey, transparentKey);
+            Image img = null;
 
             // Any failure, such as a missing file, a bad path or a zero-width frame, is swallowed
             // so one broken skin part cannot break the paint pass.
             try
             {
-                // The image is loaded from disk on every paint and never disposed, so the file
-                // stays locked until the image is collected.
-                Image img = Image.FromFile(SkinRootDir + Path.DirectorySeparatorChar + imgPath);
+                // The image is loaded from disk on every paint and disposed once drawn.
+                img = Image.FromFile(SkinRootDir + Path.DirectorySeparatorChar + imgPath);
                 Rectangle posInRe = new Rectangle(pos.Left, pos.Top, pos.Right - pos.Left, pos.Bottom - pos.Top);
                 int x = 0;
                 int y = 0;
@@ -87,6 +87,14 @@ namespace Pastime.SkinUnit
             catch
             {
             }
+            finally
+            {
+                if (img != null)
+                {
+                    img.Dispose();
+                }
+                imgAttrib.Dispose();
+            }
         }
         /// <summary>
         /// Draws the whole image stretched to the rectangle, with the key colour removed.
@@ -95,13 +103,22 @@ namespace Pastime.SkinUnit
         {
             ImageAttributes imgAttrib = new ImageAttributes();
             imgAttrib.SetColorKey(transparentKey, transparentKey);
+            Image img = null;
             try
             {
-                Image img = Image.FromFile(skinRootDir + Path.DirectorySeparatorChar + iconPath);
+                img = Image.FromFile(skinRootDir + Path.DirectorySeparatorChar + iconPath);
                 g.DrawImage(img, new Rectangle(pos.Left, pos.Top, pos.Right - pos.Left, pos.Bottom - pos.Top), 0, 0, img.Width, img.Height, GraphicsUnit.Pixel, imgAttrib);
             }
             catch
             {
+            }
+            finally
+            {
+                if (img != null)
+                {
+                    img.Dispose();
+                }
+                imgAttrib.Dispose();
             }
         }
         /// <summary>
@@ -112,11 +129,13 @@ namespace Pastime.SkinUnit
         {
             ImageAttributes imgAttrib = new ImageAttributes();
             imgAttrib.SetColorKey(transparentKey, transparentKey);
+            Image imgFill = null;
+            Image imgThumb = null;
 
             try
             {
-                Image imgFill = Image.FromFile(skinRootDir + Path.DirectorySeparatorChar + pathOfImgFill);
-                Image imgThumb = Image.FromFile(skinRootDir + Path.DirectorySeparatorChar + pathOfImgThumb);
+                imgFill = Image.FromFile(skinRootDir + Path.DirectorySeparatorChar + pathOfImgFill);
+                imgThumb = Image.FromFile(skinRootDir + Path.DirectorySeparatorChar + pathOfImgThumb);
 
                 int w = imgFill.Width;
                 int iw = (int)((float)w * progressValue / 100);
@@ -152,22 +171,36 @@ namespace Pastime.SkinUnit
             catch
             {
             }
+            finally
+            {
+                if (imgFill != null)
+                {
+                    imgFill.Dispose();
+                }
+                if (imgThumb != null)
+                {
+                    imgThumb.Dispose();
+                }
+                imgAttrib.Dispose();
+            }
         }
         /// <summary>
-        /// Unlike progress, the fill is cropped: only the first iw or ih source pixels are drawn at
-        /// their natural size.
+        /// Unlike progress, the fill is cropped: only the first iw or the last ih source pixels are
+        /// drawn at their natural size.
         /// </summary>
         public static void PainVolumnBar(Graphics g, Position pos, string pathOfImgFill, string pathOfImgThumb, int volumnValue, bool vertical, ElementStatus status)
         {
             ImageAttributes imgAttrib = new ImageAttributes();
             imgAttrib.SetColorKey(transparentKey, transparentKey);
+            Image imgFill = null;
+            Image imgThumb = null;
 
             try
             {
                 pathOfImgFill = skinRootDir + Path.DirectorySeparatorChar + pathOfImgFill;
                 pathOfImgThumb = skinRootDir + Path.DirectorySeparatorChar + pathOfImgThumb;
 
-                Image imgFill = Image.FromFile(pathOfImgFill);
+                imgFill = Image.FromFile(pathOfImgFill);
                 if (!vertical)
                 {
                     int w = imgFill.Width;
@@ -179,16 +212,15 @@ namespace Pastime.SkinUnit
                     int h = imgFill.Height;
                     int ih = (int)((float)h * volumnValue / 100);
                     // Vertical mode fills from the bottom: at 25 on an 80 pixel image, ih is 20
-                    // and drawing starts 60 pixels down, but the source rows are taken from the
-                    // top of the image.
-                    g.DrawImage(imgFill, new Rectangle(pos.Left, pos.Top + h - ih, imgFill.Width, ih), 0, 0, imgFill.Width, ih, GraphicsUnit.Pixel, imgAttrib);
+                    // and both drawing and the source rows start 60 pixels down.
+                    g.DrawImage(imgFill, new Rectangle(pos.Left, pos.Top + h - ih, imgFill.Width, ih), 0, h - ih, imgFill.Width, ih, GraphicsUnit.Pixel, imgAttrib);
                 }
 
                 // The thumb is optional; a missing file skips it without the exception that would
                 // end the method.
                 if (File.Exists(pathOfImgThumb))
                 {
-                    Image imgThumb = Image.FromFile(pathOfImgThumb);
+                    imgThumb = Image.FromFile(pathOfImgThumb);
                     int tx = 0;
                     int ty = 0;
                     int tw = imgThumb.Width / 4;
@@ -227,6 +259,18 @@ namespace Pastime.SkinUnit
             catch
             {
             }
+            finally
+            {
+                if (imgFill != null)
+                {
+                    imgFill.Dispose();
+                }
+                if (imgThumb != null)
+                {
+                    imgThumb.Dispose();
+                }
+                imgAttrib.Dispose();
+            }
         }
 
         /// <summary>
@@ -237,10 +281,11 @@ namespace Pastime.SkinUnit
         {
             ImageAttributes imgAttrib = new ImageAttributes();
             imgAttrib.SetColorKey(transparentKey, transparentKey);
+            Image img = null;
 
             try
             {
-                Image img = Image.FromFile(SkinRootDir + Path.DirectorySeparatorChar + imgPath);
+                img = Image.FromFile(SkinRootDir + Path.DirectorySeparatorChar + imgPath);
                 int w = img.Width / 11;
                 int h = img.Height;
                 // Glyphs are laid out left to right at the cell width; Position Right and Bottom
@@ -277,19 +322,27 @@ namespace Pastime.SkinUnit
             catch
             {
             }
+            finally
+            {
+                if (img != null)
+                {
+                    img.Dispose();
+                }
+                imgAttrib.Dispose();
+            }
         }
         /// <summary>
-        /// Unlike the image painters, failures here surface in a message box, which would pop up on
-        /// every repaint while the error persists.
+        /// Like the image painters, failures here are swallowed, so a bad font or size draws no
+        /// text instead of stopping each repaint.
         /// </summary>
         public static void PaintText(Graphics g, Position pos, string text, string fontName, float fontSize, FontStyle fontStyle, String fontColor,StringFormat format)
         {
             try
             {
-                using (Font font = new Font(new FontFamily(fontName), fontSize, fontStyle))
+                using (FontFamily family = new FontFamily(fontName))
+                using (Font font = new Font(family, fontSize, fontStyle))
                 {
                     Color color = Helper.GetColorFormColorString(fontColor);
-                    // The brush is never disposed.
                     SolidBrush brush = new SolidBrush(color);//字体颜色
                     RectangleF bountary = new RectangleF(pos.Left, pos.Top, pos.Right - pos.Left, pos.Bottom - pos.Top);
                     // A zero or negative-size rectangle is skipped rather than drawn.
@@ -297,11 +350,11 @@ namespace Pastime.SkinUnit
                     {
                         g.DrawString(text, font, brush, bountary,format);
                     }
+                    brush.Dispose();
                 }
             }
-            catch (Exception e)
+            catch
             {
-                MessageBox.Show(e.ToString());
             }
         }
     }

@@ -44,6 +44,7 @@ namespace Pastime.SkinUnit
         {
             StringFormat strFormate = new StringFormat();
             SkinPainter.PaintText(g, position, text, Font, fontSize,FontStyle.Regular, color,strFormate);
+            strFormate.Dispose();
         }
 
         [NonSerialized]
@@ -98,8 +99,11 @@ namespace Pastime.SkinUnit
                 {
                     try
                     {
-                        // This object is built only to test the name and is never disposed.
-                        Font f = new Font(new FontFamily(font), 12);
+                        // This object is built only to test the name.
+                        using (FontFamily family = new FontFamily(font))
+                        {
+                            new Font(family, 12).Dispose();
+                        }
                     }
                     catch
                     {
@@ -116,7 +120,7 @@ namespace Pastime.SkinUnit
         }
         /// <summary>
         /// Passed to the painter as the em size; zero or a negative size makes Font creation fail,
-        /// and PaintText then shows an error box.
+        /// and PaintText then draws no text.
         /// </summary>
         public int FontSize
         {

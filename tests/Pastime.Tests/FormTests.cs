@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Pastime.MainFormUnit;
@@ -51,6 +52,34 @@ namespace Pastime.Tests
                     Assert.Equal(Pixel("bg.png", 2, 2), shown.GetPixel(2, 2).ToArgb());
                     Assert.Equal(Frame("button.png", 0), shown.GetPixel(play.Left + 1, play.Top + 1).ToArgb());
                 }
+            }
+        }
+
+        [Fact]
+        public void WithoutSkinsTheMessageShowsAndTheWindowCloses()
+        {
+            FieldInfo root = typeof(Globals).GetField("skinRoot", BindingFlags.NonPublic | BindingFlags.Static);
+            object installed = root.GetValue(null);
+            root.SetValue(null, TempDir());
+            try
+            {
+                FormMain form = null;
+                Assert.Equal(1, MessageBoxesShownBy(() => form = new FormMain()));
+                Application.Run(form);
+                Assert.True(form.IsDisposed);
+
+                using (FormDemo demo = new FormDemo())
+                {
+                    demo.Show();
+                    Assert.Equal(1, MessageBoxesShownBy(() => Field<Button>(demo, "button_Test").PerformClick()));
+                    Application.DoEvents();
+                    Assert.Empty(demo.OwnedForms);
+                    demo.Close();
+                }
+            }
+            finally
+            {
+                root.SetValue(null, installed);
             }
         }
 

@@ -38,6 +38,9 @@ namespace Pastime.Tests
             skin.TransparentColor = "#0000FF";
             Assert.Equal(new[] { Color.Blue.ToArgb() }, raised.ConvertAll(c => c.ToArgb()).ToArray());
             Assert.Equal(Color.Blue.ToArgb(), SkinPainter.TransparentKey.ToArgb());
+
+            PlayerSkinFactory.CreateSkinFormDirectory(DefaultDir);
+            Assert.Equal(Magenta, SkinPainter.TransparentKey.ToArgb());
         }
 
         [Fact]
@@ -177,6 +180,31 @@ namespace Pastime.Tests
                         Assert.Equal(strip.GetPixel(10 * w + x, y).ToArgb(), bmp.GetPixel(w + x, y).ToArgb());
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void LabelsDrawInTheirColourAndABadSizeOpensNoBox()
+        {
+            InfoElement info = new InfoElement { Position = new Position(0, 0, 100, 30), Color = "#ff0000" };
+            using (Bitmap bmp = Canvas(100, 30, Color.Black))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    info.Paint(g);
+                    info.FontSize = 0;
+                    Assert.Equal(0, MessageBoxesShownBy(() => info.Paint(g)));
+                }
+                int red = 0;
+                for (int x = 0; x < bmp.Width; x++)
+                {
+                    for (int y = 0; y < bmp.Height; y++)
+                    {
+                        Color c = bmp.GetPixel(x, y);
+                        red += c.R > 200 && c.G < 60 && c.B < 60 ? 1 : 0;
+                    }
+                }
+                Assert.True(red > 10);
             }
         }
 

@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Pastime.SkinUnit;
 using Xunit;
 
@@ -65,6 +67,26 @@ namespace Pastime.Tests
                 g.Clear(back);
             }
             return bmp;
+        }
+
+        /// <summary>Runs the action, closing each modal box it shows; gives how many were shown.</summary>
+        protected static int MessageBoxesShownBy(Action action)
+        {
+            int shown = 0;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return shown;
         }
 
         protected static object Call(object target, Type type, string method, params object[] args)
