@@ -14,24 +14,24 @@ namespace Pastime.SkinUnit
             // Upper-casing lets 'a'-'f' match the letter branch; characters outside 0-9 and A-F
             // are skipped and add nothing.
             hex = hex.ToUpper();
-            int ySum = hex.Length;
-            int nowHex = 0;
+            int digitCount = hex.Length;
+            int sum = 0;
 
-            for (int i = ySum - 1; i >= 0; i--)
+            for (int i = digitCount - 1; i >= 0; i--)
             {
                 if (hex[i] >= '0' && hex[i] <= '9') //输入的是数字，且从个位起
                 {
                     // Each digit is weighted by its distance from the right end, e.g. "1F" gives
                     // 1<<4 + 15 = 31.
-                    nowHex += (hex[i] - '0') << (4 * (ySum - 1 - i)); //按权展开求和
+                    sum += (hex[i] - '0') << (4 * (digitCount - 1 - i)); //按权展开求和
                 }
                 else if (hex[i] >= 'A' && hex[i] <= 'F')//输入的是大些字母且从个位起
                 {
-                    nowHex += (hex[i] - 'A' + 0xA) << (4 * (ySum - 1 - i));//按权求和
+                    sum += (hex[i] - 'A' + 0xA) << (4 * (digitCount - 1 - i));//按权求和
                 }
             }
 
-            return nowHex;
+            return sum;
         }
         #endregion
 
