@@ -27,8 +27,7 @@ namespace Pastime.SkinUnit
                     // entities.
                     settings.DtdProcessing = DtdProcessing.Prohibit;
                     settings.XmlResolver = null;
-                    Object skinObj = xmlSrz.Deserialize(XmlReader.Create(sr, settings));
-                    tempSkin = skinObj as PlayerSkin;
+                    tempSkin = xmlSrz.Deserialize(XmlReader.Create(sr, settings)) as PlayerSkin;
 
                     if (tempSkin != null)
                     {
